@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Net;
 using System.Drawing.Drawing2D;
-using Tango;
 using System.Drawing.Printing;
 
 namespace Kana
