@@ -695,7 +695,7 @@ namespace Kana
             {
                 DeleteKey2(-1);
             }
-            if(e.KeyCode.ToString() == "Return")
+            if(e.KeyCode == Keys.Return)
             {
                 ReturnKey();
             }
@@ -871,6 +871,7 @@ namespace Kana
             tango.kubun = "sg";
             tango.tangotyou = 1;
             tango.tango = "\n";
+            tango.kanji = "\n";
             bunsyoArray.Insert(GenzaiArrayIti, tango);
             // The index moves past the new break so the caret follows it.
             GenzaiArrayIti++;
@@ -895,6 +896,10 @@ namespace Kana
             // Read once after Clear, so every word below uses this family and size and only the
             // style changes from word to word.
             Font selFont = Editor.SelectionFont;
+            // Mono's RichTextBox throws IndexOutOfRangeException when a font is set and text
+            // added on a wrapped line, so the text is written unwrapped and wrapped afterwards.
+            bool wordWrap = Editor.WordWrap;
+            Editor.WordWrap = false;
 
             if(MainForm.InputMode)
             {
@@ -978,6 +983,7 @@ namespace Kana
                     }
                 }
             }
+            Editor.WordWrap = wordWrap;
             // A deletion can leave the index past the end, so it is clamped to Count before the
             // caret is placed.
             if(GenzaiArrayIti > bunsyoArray.Count )
