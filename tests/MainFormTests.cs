@@ -191,7 +191,7 @@ namespace Kana.Tests
             Assert.Equal("en", ((TangoKouzou)child.bunsyoArray[en]).kubun);
             child.GenzaiArrayIti = en + 1;
             Key(child, Keys.Back);
-            Assert.Equal(1, child.bunsyoArray.Count);
+            Assert.Single(child.bunsyoArray);
             Assert.Equal("\n", child.Editor.Text);
         }
 
