@@ -173,8 +173,6 @@ namespace Kana
             this.menuCharacter.MergeOrder = 2;
             this.menuCharacter.MergeType = System.Windows.Forms.MenuMerge.MergeItems;
             this.menuInputMode.MergeOrder = 1;
-            this.menuInputMode.Shortcut = System.Windows.Forms.Shortcut.F5;
-            this.menuInputMode.ShowShortcut = true;
             // 
             // tabControl1
             // 
@@ -229,7 +227,7 @@ namespace Kana
         // Web から開く
         private void menuOpenWeb_Click(object sender, System.EventArgs e)
         {
-            string url = Microsoft.VisualBasic.Interaction.InputBox("URL", Text, "http://", -1, -1);
+            string url = Microsoft.VisualBasic.Interaction.InputBox("URL", menuOpenWeb.Text, "http://", -1, -1);
             if (url != "")
             {
                 ChildForm child = new ChildForm();
