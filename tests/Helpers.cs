@@ -95,6 +95,27 @@ namespace Kana.Tests
             Invoke(child, "Editor_KeyDown", child.Editor, new KeyEventArgs(key));
         }
 
+        // Runs the call, closing each modal window it opens (a message box, a file dialog) with the next answer.
+        public static void Answering(Action call, params DialogResult[] answers)
+        {
+            int next = 0;
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms)
+                        if (form.Modal && next < answers.Length)
+                        {
+                            form.DialogResult = answers[next++];
+                            break;
+                        }
+                };
+                timer.Start();
+                call();
+            }
+            Assert.Equal(answers.Length, next);
+        }
+
         public static object Invoke(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);

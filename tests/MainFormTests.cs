@@ -135,6 +135,15 @@ namespace Kana.Tests
 
             child.Close();
             Assert.True(child.IsDisposed);
+
+            // Yes to saving an untitled document, then Save As cancelled: the window stays.
+            ChildForm untitled = new ChildForm();
+            untitled.MdiParent = main;
+            untitled.Show();
+            untitled.OpenWeb(null, new Uri(WriteDocument(doc)).AbsoluteUri);
+            untitled.Editor.Modified = true;
+            Answering(() => untitled.Close(), DialogResult.Yes, DialogResult.Cancel);
+            Assert.False(untitled.IsDisposed);
         }
 
         [Fact]
@@ -193,6 +202,24 @@ namespace Kana.Tests
             Key(child, Keys.Back);
             Assert.Single(child.bunsyoArray);
             Assert.Equal("\n", child.Editor.Text);
+
+            // In kanji mode, Delete at the second sentence's start removes that sentence; Japanese0's
+            // sentences are longer than their words, so the caret's offset is not a word offset.
+            using (MainForm japanese = new MainForm("japanese.db"))
+            {
+                japanese.Show();
+                ArrayList doc = Sentence(1, W("n", 1, 1, "私[は]", "私"), W("v", 2, 2, "", "読む"));
+                doc.AddRange(Sentence(2, W("n", 1, 1, "本[を]", "本"), W("v", 2, 2, "", "書く")));
+                child = OpenChild(japanese, WriteDocument(doc));
+                MainForm.InputMode = false;
+                child.EditorRefresh(true);
+                child.Editor.SelectionStart = 0;
+                Key(child, Keys.Right);
+                Key(child, Keys.Delete);
+                Assert.Equal(" 私 は 読みます .", child.Editor.Text);
+                Assert.Equal(child.Editor.Text.Length, child.Editor.SelectionStart);
+                child.Editor.Modified = false;
+            }
         }
 
         [Fact]
@@ -214,6 +241,11 @@ namespace Kana.Tests
                 Assert.Equal(c.guide, main.statusBarPanel2.Text);
                 Assert.Equal(c.word, MainForm.selectedWord.tango);
             }
+            // After the last word no word is selected.
+            child.Editor.Enabled = true;
+            child.Editor.SelectionStart = child.Editor.Text.Length;
+            Invoke(child, "Editor_MouseDoubleClick", child.Editor, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+            Assert.True(child.Editor.Enabled);
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.IO;
+using System.Windows.Forms;
 using Kana;
 using Plugin;
 using Xunit;
@@ -47,6 +48,7 @@ namespace Kana.Tests
             Assert.Equal("持ってきたいです", Word(W("v", 1, 1, "", "持ってくる", jyojitu: 6)));
             Assert.Equal("テストしません", Word(W("v", 1, 1, "", "テスト", hitei: 1)));
             Assert.Equal("読む", Word(W("v", 1, 0, "読む", "読む", jisei: 1)));
+            Assert.Equal("死にました", Word(W("v", 1, 1, "", "死ぬ", jisei: 1)));
         }
 
         [Fact]
@@ -89,6 +91,8 @@ namespace Kana.Tests
                     W("n", 4, 305, "日曜日", "Sunday", zokusei: 1, jyosi: 2)), ref target);
                 Assert.Equal(" I went to the station on Sunday.", ((TangoKouzou)target[0]).kanji);
             }
+            ArrayList doc = Sentence(1, W("n", 1, 110, "", "I"));
+            Assert.Equal("", english.Translate(ref doc));
         }
 
         [Fact]
@@ -98,12 +102,15 @@ namespace Kana.Tests
             Assert.Equal("Dictionary:japanese.db and Translator:english unmatch!!!", plugin.Initialize("japanese.db", "x/english0.dll"));
             string empty = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
             Assert.Equal("No word table exist!", plugin.Initialize(EnglishDb, Path.Combine(empty, "english0.dll")));
+            string answer = null;
+            Answering(() => answer = plugin.Initialize(Path.Combine(empty, "english.db"), Path.Combine(ProgramDir, "plugin", "english0.dll")), DialogResult.OK);
+            Assert.Contains("english.db", answer);
         }
 
         [Fact]
         public void Pronouns_TakeTheirCases()
         {
-            Assert.Equal(new[] { "I", "my", "me", "with me", "I and", "I or", "." }, Translated(
+            Assert.Equal(new[] { "I", "my", "I", "with me", "I and", "I or", "." }, Translated(
                 W("n", 1, 110, "", "I"), W("n", 2, 110, "", "I", jyojitu: 1), W("n", 3, 110, "", "I", jyojitu: 2),
                 W("n", 4, 110, "", "I", jyojitu: 4), W("n", 5, 110, "", "I", jyojitu: 6), W("n", 6, 110, "", "I", jyojitu: 7)));
         }
@@ -121,17 +128,19 @@ namespace Kana.Tests
         [Fact]
         public void Verbs_ThirdPersonSingular()
         {
-            Assert.Equal(new[] { "Tom", "likes", "watches", "studies", "says", "has", "goes", "." }, Translated(
+            Assert.Equal(new[] { "Tom", "likes", "watches", "studies", "says", "has", "goes", "teaches", "fixes", "." }, Translated(
                 W("n", 1, 130, "", "Tom"), W("v", 2, 202, "", "like"), W("v", 3, 206, "", "watch"), W("v", 4, 207, "", "study"),
-                W("v", 5, 208, "", "say"), W("v", 6, 209, "", "have"), W("v", 7, 205, "", "go")));
+                W("v", 5, 208, "", "say"), W("v", 6, 209, "", "have"), W("v", 7, 205, "", "go"), W("v", 8, 212, "", "teach"),
+                W("v", 9, 213, "", "fix")));
         }
 
         [Fact]
         public void Verbs_PastFromTheWordTableAndTheRules()
         {
-            Assert.Equal(new[] { "I", "ate", "liked", "tried", "stopped", "." }, Translated(
+            Assert.Equal(new[] { "I", "ate", "liked", "tried", "stopped", "played", "hugged", "." }, Translated(
                 W("n", 1, 110, "", "I"), W("v", 2, 201, "", "eat", jisei: 1), W("v", 3, 202, "", "like", jisei: 1),
-                W("v", 4, 203, "", "try", jisei: 1), W("v", 5, 204, "", "stop", jisei: 1)));
+                W("v", 4, 203, "", "try", jisei: 1), W("v", 5, 204, "", "stop", jisei: 1), W("v", 6, 210, "", "play", jisei: 1),
+                W("v", 7, 211, "", "hug", jisei: 1)));
         }
 
         [Fact]
@@ -143,6 +152,7 @@ namespace Kana.Tests
                 W("v", 6, 201, "", "eat", jyojitu: 7)));
             Assert.Equal("is going to eat", Translated(W("n", 1, 130, "", "Tom"), W("v", 2, 201, "", "eat", jyojitu: 7))[1]);
             Assert.Equal("are going to eat", Translated(W("n", 1, 111, "", "you"), W("v", 2, 201, "", "eat", jyojitu: 7))[1]);
+            Assert.Equal("has been played", Translated(W("n", 1, 302, "", "tennis"), W("v", 2, 210, "", "play", jyojitu: 9, jisei: 1))[1]);
         }
 
         [Fact]

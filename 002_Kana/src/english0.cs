@@ -57,8 +57,7 @@ namespace Kana
 			tRSConn.ConnectionString = "Provider=" + "Microsoft.Jet.OLEDB.4.0" + 
 				";Data Source=" + targetDB;
 
-			// A database error is only shown in a message box. Initialize still returns "", and
-			// the variation table stays empty, so later DataView lookups fail.
+			// A database error is shown in a message box and returned, so this plug-in is not used.
 			try
 			{
 				tRSConn.Open();
@@ -66,12 +65,15 @@ namespace Kana
 				da = new OleDbDataAdapter("SELECT * FROM variation ORDER BY id", tRSConn);
 				da.Fill(ds, "variation");
 				int xx = ds.Tables["variation"].Rows.Count;
-
-				tRSConn.Close();
 			}
 			catch(Exception e)
 			{
 				System.Windows.Forms.MessageBox.Show(e.Message);
+				return e.Message;
+			}
+			finally
+			{
+				tRSConn.Close();
 			}
 
 			return "";
@@ -207,7 +209,7 @@ namespace Kana
 			}
 
 			//7. 結果を返す
-			string retstr = "xyz";
+			string retstr = "";
 			
 			return retstr;
 		}
@@ -492,11 +494,10 @@ namespace Kana
 						hyouInit = 0;
 						tangoStr = cnv[retuInit, hyouInit];
 					}
-					// 主格と目的格
+					// 主格（が・は）
 					else if(aTango.jyojitu==2 || aTango.jyojitu==3)
 					{	
-						hyouInit = 1;
-						tangoStr = cnv[retuInit, hyouInit];
+						tangoStr = tango1;
 					}
 					// と一緒に
 					else if(aTango.jyojitu==4)
@@ -1543,19 +1544,19 @@ namespace Kana
 								if(thirdSingle)
 								{
 									aHead = "has";
-									tangoStr = "be " + getPP(tango1,aTango.tangoNo);
+									tangoStr = "been " + getPP(tango1,aTango.tangoNo);
 								}
 								else
 								{
 									if(personnel==1)
 									{
 										aHead = "have";
-										tangoStr = "be " + getPP(tango1,aTango.tangoNo);
+										tangoStr = "been " + getPP(tango1,aTango.tangoNo);
 									}
 									else
 									{
 										aHead = "have";
-										tangoStr = "be " + getPP(tango1,aTango.tangoNo);
+										tangoStr = "been " + getPP(tango1,aTango.tangoNo);
 									}
 								}
 							}
@@ -1564,19 +1565,19 @@ namespace Kana
 								if(thirdSingle)
 								{
 									aHead = "has not";
-									tangoStr = "be " + getPP(tango1,aTango.tangoNo);
+									tangoStr = "been " + getPP(tango1,aTango.tangoNo);
 								}
 								else
 								{
 									if(personnel==1)
 									{
 										aHead = "have not";
-										tangoStr = "be " + getPP(tango1,aTango.tangoNo);
+										tangoStr = "been " + getPP(tango1,aTango.tangoNo);
 									}
 									else
 									{
 										aHead = "have not";
-										tangoStr = "be " + getPP(tango1,aTango.tangoNo);
+										tangoStr = "been " + getPP(tango1,aTango.tangoNo);
 									}
 								}
 							}
@@ -2212,7 +2213,7 @@ namespace Kana
 			{
 				return original + "es";
 			}
-			if(original.EndsWith("tch"))
+			if(original.EndsWith("ch") || original.EndsWith("x"))
 			{
 				return original + "es";
 			}
@@ -2281,27 +2282,33 @@ namespace Kana
 			
 			// Peek returning -1 marks end of file, so a trailing empty line is still read and must
 			// also split into seven fields.
-			while (st.Peek() != -1)
+			try
 			{
-				string line = "";
-				line = st.ReadLine();
+				while (st.Peek() != -1)
+				{
+					string line = "";
+					line = st.ReadLine();
 
-				string[] lis;
-				lis = line.Split("\t".ToCharArray());
+					string[] lis;
+					lis = line.Split("\t".ToCharArray());
 
-				// Each line must have at least seven tab-separated fields, or indexing lis throws.
-				// Lines past 5000 overflow wordTbl, and neither case is caught here.
-				wordTbl[lineCnt,0] = lis[0];
-				wordTbl[lineCnt,1] = lis[1];
-				wordTbl[lineCnt,2] = lis[2];
-				wordTbl[lineCnt,3] = lis[3];
-				wordTbl[lineCnt,4] = lis[4];
-				wordTbl[lineCnt,5] = lis[5];
-				wordTbl[lineCnt,6] = lis[6];
-				
-				lineCnt = lineCnt + 1;
+					// Each line must have at least seven tab-separated fields, or indexing lis throws.
+					// Lines past 5000 overflow wordTbl, and neither case is caught here.
+					wordTbl[lineCnt,0] = lis[0];
+					wordTbl[lineCnt,1] = lis[1];
+					wordTbl[lineCnt,2] = lis[2];
+					wordTbl[lineCnt,3] = lis[3];
+					wordTbl[lineCnt,4] = lis[4];
+					wordTbl[lineCnt,5] = lis[5];
+					wordTbl[lineCnt,6] = lis[6];
+					
+					lineCnt = lineCnt + 1;
+				}
 			}
-			st.Close();
+			finally
+			{
+				st.Close();
+			}
 			wordCnt = lineCnt;
 			return true;
 		}
@@ -2360,7 +2367,7 @@ namespace Kana
 			{
 				return original + "es";
 			}
-			if(original.EndsWith("tch"))
+			if(original.EndsWith("ch") || original.EndsWith("x"))
 			{
 				return original + "es";
 			}
@@ -2380,14 +2387,14 @@ namespace Kana
 				}
 			}
 			
-			// These f/fe rules copy the noun plural rules, so a verb ending in "f" gets "ves".
+			// Unlike the noun rules, a verb ending in "f" or "fe" only takes "s", e.g. "sniff" gives "sniffs".
 			if(original.EndsWith("f"))
 			{
-				return original.Substring(0, lastLen-1) + "ves";
+				return original + "s";
 			}
 			if(original.EndsWith("fe"))
 			{
-				return original.Substring(0, lastLen-2) + "ves";
+				return original + "s";
 			}
 			return original + "s";
 
@@ -2433,10 +2440,10 @@ namespace Kana
 			//3．語尾が子音−母音−子音で終わる動詞は、語尾の子音字を重ねて、edをつける。
 			//　　例. stop→stopped, hug→hugged, lag→lagged, plot→plotted
 			
-			if(lastLen>3)
+			if(lastLen>=3)
 			{
 				string ket1 = original.Substring(lastLen-1,1);
-				int syou1 = ket1.LastIndexOfAny("aeiou".ToCharArray());
+				int syou1 = ket1.LastIndexOfAny("aeiouwxy".ToCharArray());
 
 				if( syou1 == -1)
 				{
@@ -2495,10 +2502,10 @@ namespace Kana
 				}
 			}
 
-			if(lastLen>3)
+			if(lastLen>=3)
 			{
 				string ket1 = original.Substring(lastLen-1,1);
-				int syou1 = ket1.LastIndexOfAny("aeiou".ToCharArray());
+				int syou1 = ket1.LastIndexOfAny("aeiouwxy".ToCharArray());
 
 				if(syou1 == -1)
 				{
@@ -2546,10 +2553,10 @@ namespace Kana
 
 			//2．語尾が子音−母音−子音で終わる動詞は、語尾の子音字を重ねて、ingをつける。
 			
-			if(lastLen>3)
+			if(lastLen>=3)
 			{
 				string ket1 = original.Substring(lastLen-1,1);
-				int syou1 = ket1.LastIndexOfAny("aeiou".ToCharArray());
+				int syou1 = ket1.LastIndexOfAny("aeiouwxy".ToCharArray());
 
 				if( syou1 == -1)
 				{

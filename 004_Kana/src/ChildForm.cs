@@ -405,15 +405,21 @@ namespace Kana
             PathName = FileName;
 
             StreamReader sr = new StreamReader(PathName);
-            while(sr.Peek() != -1 )
+            try
             {
-                tango = new TangoKouzou();
-                Line = "";            
-                Line = sr.ReadLine();
-                StringToTango(Line, ref tango);
-                tango_array.Add(tango);
+                while(sr.Peek() != -1 )
+                {
+                    tango = new TangoKouzou();
+                    Line = "";            
+                    Line = sr.ReadLine();
+                    StringToTango(Line, ref tango);
+                    tango_array.Add(tango);
+                }
             }
-            sr.Close();
+            finally
+            {
+                sr.Close();
+            }
             mainForm.changeToTarget( tango_array, ref bunsyoArray);
 
             this.Text = PathName;
@@ -445,15 +451,22 @@ namespace Kana
             // Reset after the stream is opened, so the document counts as untitled and Save goes
             // to Save As.
             PathName = DefaultFileName;
-            while(sr.Peek() != -1 )
+            try
             {
-                tango = new TangoKouzou();
-                Line = "";            
-                Line = sr.ReadLine();
-                StringToTango(Line, ref tango);
-                tango_array.Add(tango);
+                while(sr.Peek() != -1 )
+                {
+                    tango = new TangoKouzou();
+                    Line = "";            
+                    Line = sr.ReadLine();
+                    StringToTango(Line, ref tango);
+                    tango_array.Add(tango);
+                }
             }
-            sr.Close();
+            finally
+            {
+                sr.Close();
+                wc.Dispose();
+            }
             mainForm.changeToTarget( tango_array, ref bunsyoArray);
 
             this.Text = PathName;
@@ -504,6 +517,7 @@ namespace Kana
                 sw.WriteLine(line);
             }
             sw.Close();
+            Editor.Modified = false;
             MainForm.CurrentDir = Path.GetDirectoryName(PathName);
             MainForm.LASTIO = PathName;
         }
@@ -540,7 +554,9 @@ namespace Kana
                         if(PathName == DefaultFileName)
                         {
                             // The save handlers do not read their EventArgs, so null is passed.
+                            // A cancelled Save As leaves the document untitled and the window open.
                             menuSaveAs_Click(sender, null);
+                            e.Cancel = (PathName == DefaultFileName);
                         }
                         else
                         {
@@ -796,7 +812,7 @@ namespace Kana
 				}
             }
            // Keeps the array index in step with the caret, so Delete, Backspace and Return act at
-           // the new stop. The conversion uses tangoiti in both modes.
+           // the new stop.
            SetGenzaiArrayIti( pos );
            return pos;
         }
@@ -1005,12 +1021,15 @@ namespace Kana
                 return;
 
             // The caret offset is the sum of tangotyou over the words before pos. Lengths 5, 1 and
-            // 3 with pos 2 give 6.
+            // 3 with pos 2 give 6. Kanji mode sums buntyou over the "st" and "sg" words it shows.
             int cpos = 0;
             for(int i=0; i<pos; i++)
             {
                 TangoKouzou tango = (TangoKouzou)bunsyoArray[i];
-                cpos += tango.tangotyou;
+                if(MainForm.InputMode)
+                    cpos += tango.tangotyou;
+                else if(tango.kubun == "st" || tango.kubun == "sg")
+                    cpos += tango.buntyou;
             }
             Editor.SelectionStart = cpos;
             Editor.SelectionLength = 0;
@@ -1025,9 +1044,11 @@ namespace Kana
             for( GenzaiArrayIti = 0 ; GenzaiArrayIti < bunsyoArray.Count; GenzaiArrayIti++ )
             {
                 // Leaves GenzaiArrayIti at the first word starting at or after c_pos, or at Count
-                // when none does. With word starts 0, 5 and 9, c_pos 6 gives 2.
+                // when none does. With word starts 0, 5 and 9, c_pos 6 gives 2. Kanji mode shows
+                // only the "st" and "sg" words, so it compares their buniti instead.
                 TangoKouzou tango = (TangoKouzou)bunsyoArray[GenzaiArrayIti];
-                if(c_pos <= tango.tangoiti) 
+                if(MainForm.InputMode ? c_pos <= tango.tangoiti
+                    : (tango.kubun == "st" || tango.kubun == "sg") && c_pos <= tango.buniti) 
                     break;
             }
         }
@@ -1277,6 +1298,7 @@ namespace Kana
 
                 } while (nLineIdx < sTL.Length);
             }
+            g.Dispose();
 
             //余白計算
             nLeftMargin = (int)(m_pageSetting.Margins.Left * 25.4 / 100.0);
@@ -1457,6 +1479,12 @@ namespace Kana
             isDoubleClick = true;
 
             int iti = GetGenzaiArrayIti(Editor.SelectionStart);
+            // No word holds the caret, as after the last word.
+            if(iti == bunsyoArray.Count)
+            {
+                isDoubleClick = false;
+                return;
+            }
             TangoKouzou tango = (TangoKouzou)bunsyoArray[iti];
             bool found = true;
             switch(tango.kubun)
