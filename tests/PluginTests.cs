@@ -22,10 +22,11 @@ namespace Kana.Tests
         [Fact]
         public void Translate_JoinsTheSentenceIntoTheStWordsKanji()
         {
-            ArrayList doc = Translate(japanese, Sentence(1,
+            ArrayList doc = Sentence(1,
                 W("n", 1, 1, "私[は]", "私"),
                 W("n", 2, 2, "本[を]", "本"),
-                W("v", 3, 3, "読む", "読む", jisei: 1)));
+                W("v", 3, 3, "読む", "読む", jisei: 1));
+            Assert.Equal("", japanese.Translate(ref doc));
             Assert.Equal(" 私 は 本 を 読みました .", ((TangoKouzou)doc[0]).kanji);
         }
 

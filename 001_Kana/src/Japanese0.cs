@@ -39,7 +39,7 @@ namespace Kana
 		}
 		
 		/// <summary>
-		/// Rewrites docArray in place. Returns the fixed string "xyz", never an error message.
+		/// Rewrites docArray in place. Returns "", as on success; this plug-in has no error message.
 		/// </summary>
 		public string Translate(ref ArrayList docArray)
 		{
@@ -149,7 +149,7 @@ namespace Kana
 			}
 			
 			
-			string tmpStr = "xyz";
+			string tmpStr = "";
 			
 			return tmpStr;
 		}
