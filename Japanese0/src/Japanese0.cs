@@ -43,7 +43,7 @@ namespace Kana
 		/// </summary>
 		public string Translate(ref ArrayList docArray)
 		{
-			TangoKouzou tmpTango = new TangoKouzou();
+			TangoKouzou tmpTango;
 			
 			ArrayList tmpArray2 = new ArrayList();
 			int i;
@@ -114,9 +114,8 @@ namespace Kana
 				} else if(tmpTango.kubun == "en") {
 					//文の最後の[sp]はとる
 					if(docArray.Count > 0) {
-						TangoKouzou isSp = new TangoKouzou();
-						isSp = (TangoKouzou)docArray[docArray.Count - 1];
-						if(isSp.kubun == "sp") {
+						TangoKouzou lastTango = (TangoKouzou)docArray[docArray.Count - 1];
+						if(lastTango.kubun == "sp") {
 							docArray.RemoveAt(docArray.Count - 1);
 						}
 					}
@@ -128,9 +127,8 @@ namespace Kana
 					//’、’の前の[sp]は取る
 					if(tmpTango.tango == ",") {
 						if(docArray.Count > 0) {
-							TangoKouzou isSp = new TangoKouzou();
-							isSp = (TangoKouzou)docArray[docArray.Count - 1];
-							if(isSp.kubun == "sp") {
+							TangoKouzou lastTango = (TangoKouzou)docArray[docArray.Count - 1];
+							if(lastTango.kubun == "sp") {
 								docArray.RemoveAt(docArray.Count - 1);
 							}
 						}
@@ -149,9 +147,7 @@ namespace Kana
 			}
 			
 			
-			string tmpStr = "";
-			
-			return tmpStr;
+			return "";
 		}
 		
 		/// <summary>
@@ -204,8 +200,7 @@ namespace Kana
 			}
 			
 			//１文の終わりを調べて変更
-			TangoKouzou bunmatTango = new TangoKouzou();
-			bunmatTango = (TangoKouzou)tmpArray[tmpArray.Count - 1];
+			TangoKouzou bunmatTango = (TangoKouzou)tmpArray[tmpArray.Count - 1];
 			//主語が省略された疑問文かどうか
 			bool isSyogengimon = false;
 			if(tmpArray.Count != 0) {
@@ -218,7 +213,6 @@ namespace Kana
 					}
 				}
 			}
-			bunmatTango = (TangoKouzou)tmpArray[tmpArray.Count - 1];
 			//疑問文
 			if(isSyogengimon) {
 				bunmatTango.tango = "?";
@@ -245,16 +239,14 @@ namespace Kana
 					bunRes = bunRes + tmpTango2.tango;
 				} else {
 					bunRes = bunRes + tmpTango2.tango;
-					// The j > Count - 1 test never holds inside the loop, so only index 0 is
-					// excluded here.
-					if(!(j == 0 || j > tmpArray.Count - 1)) {
+					if(j != 0) {
 						bunRes = bunRes + " ";
 					}
 				}
 			}
-			TangoKouzou endTango = (TangoKouzou)tmpArray[0];
-			endTango.kanji = bunRes;
-			tmpArray[0] = endTango;
+			TangoKouzou firstTango = (TangoKouzou)tmpArray[0];
+			firstTango.kanji = bunRes;
+			tmpArray[0] = firstTango;
 			
 			bunArray = tmpArray;
 		}
@@ -270,7 +262,7 @@ namespace Kana
 		/// </summary>
 		void translateNoun(ref TangoKouzou aTango)
 		{
-			string aTangoStr, gokan, tango3;
+			string aTangoStr, tango3;
 			aTangoStr = aTango.tango;
 			tango3 = "";
 			int pos1, pos2, srclen;
@@ -349,25 +341,25 @@ namespace Kana
 			
 			int zyotyuu = aTango.jyojitu;
 			int hitei = aTango.hitei;
-			string yhyStr = "";
+			string katuyoStr = "";
 			// Class 2 drops two characters, the others drop one. For example 高い with jyojitu 0,
 			// hitei 1 gives 高 + くない = 高くない.
 			if(katuyoNumber == 2) {
-				yhyStr = tango1.Substring(0, tango1.Length - 2) + katuyo[katuyoNumber, zyotyuu, hitei];
+				katuyoStr = tango1.Substring(0, tango1.Length - 2) + katuyo[katuyoNumber, zyotyuu, hitei];
 			} else {
-				yhyStr = tango1.Substring(0, tango1.Length - 1) + katuyo[katuyoNumber, zyotyuu, hitei];
+				katuyoStr = tango1.Substring(0, tango1.Length - 1) + katuyo[katuyoNumber, zyotyuu, hitei];
 			}
 			// zokusei 1, 2 and 3 prefix a comparison word. Other values add nothing.
 			if(aTango.zokusei == 1) {
-				yhyStr = "同じぐらい " + yhyStr;
+				katuyoStr = "同じぐらい " + katuyoStr;
 			} else if(aTango.zokusei == 2) {
-				yhyStr = "より " + yhyStr;
+				katuyoStr = "より " + katuyoStr;
 			} else if(aTango.zokusei == 3) {
-				yhyStr = "最も " + yhyStr;
+				katuyoStr = "最も " + katuyoStr;
 			}
 			
-			aTango.tango = yhyStr;
-			aTango.tangotyou = yhyStr.Length;
+			aTango.tango = katuyoStr;
+			aTango.tangotyou = katuyoStr.Length;
 	}
 		
 		/// <summary>
@@ -680,16 +672,16 @@ namespace Kana
 			// becomes 書 + きました.
 			jiseiHitei = aTango.jisei * 2 + aTango.hitei;
 			
-			string yhyStr = "";
+			string katuyoStr = "";
 			// The note from the dictionary form is kept after the verb in parentheses.
 			if(tango3 != "") {
-				yhyStr = gokan + katuyo[katuyoNumber, zyotyuu, jiseiHitei] + "(" + tango3 + ")";
+				katuyoStr = gokan + katuyo[katuyoNumber, zyotyuu, jiseiHitei] + "(" + tango3 + ")";
 			} else {
-				yhyStr = gokan + katuyo[katuyoNumber, zyotyuu, jiseiHitei];
+				katuyoStr = gokan + katuyo[katuyoNumber, zyotyuu, jiseiHitei];
 			}
 			
-			aTango.tango = yhyStr;
-			aTango.tangotyou = yhyStr.Length;
+			aTango.tango = katuyoStr;
+			aTango.tangotyou = katuyoStr.Length;
 		}
 		
 		/// <summary>
