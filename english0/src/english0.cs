@@ -64,7 +64,6 @@ namespace Kana
 
 				da = new OleDbDataAdapter("SELECT * FROM variation ORDER BY id", tRSConn);
 				da.Fill(ds, "variation");
-				int xx = ds.Tables["variation"].Rows.Count;
 			}
 			catch(Exception e)
 			{
@@ -86,7 +85,7 @@ namespace Kana
 		/// <returns>異常終了の時はエラー内容の文字列が入る．正常終了の時は空文字が入る</returns>
 		public string Translate(ref ArrayList docArray)
 		{
-			TangoKouzou kouzou = new TangoKouzou();
+			TangoKouzou kouzou;
 
 			// 前準備 空行を除く
 			ArrayList array1 = new ArrayList();
@@ -170,10 +169,9 @@ namespace Kana
 					//文末の空行をなくす
 					if(docArray.Count>0)
 					{
-						TangoKouzou tmpStr = new TangoKouzou();
-						tmpStr=(TangoKouzou)docArray[docArray.Count-1];
+						TangoKouzou lastTango = (TangoKouzou)docArray[docArray.Count-1];
 
-						if(tmpStr.kubun=="sp")
+						if(lastTango.kubun=="sp")
 						{
 							docArray.RemoveAt(docArray.Count-1);
 						}
@@ -187,10 +185,9 @@ namespace Kana
 					//「,」の前の空白をなくす
 					if(kouzou.tango == "," && docArray.Count>0)
 					{
-						TangoKouzou tmpStr = new TangoKouzou();
-						tmpStr=(TangoKouzou)docArray[docArray.Count-1];
+						TangoKouzou lastTango = (TangoKouzou)docArray[docArray.Count-1];
 
-						if(tmpStr.kubun=="sp")
+						if(lastTango.kubun=="sp")
 						{
 							docArray.RemoveAt(docArray.Count-1);
 						}
@@ -209,9 +206,7 @@ namespace Kana
 			}
 
 			//7. 結果を返す
-			string retstr = "";
-			
-			return retstr;
+			return "";
 		}
 
 		/// <summary>
@@ -220,7 +215,7 @@ namespace Kana
 		/// <param name="bunArray">一文分の単語の配列</param>
 		private void translateBun(ref ArrayList bunArray)
 		{
-			int personnel = 1; // personnel は人称（一人称・二人称・三人称）
+			int person = 1; // person は人称（一人称・二人称・三人称）
 			bool countable = false;// countable は名詞が可算名詞かどうか
 			bool gimonDone = false;// gimonDone は動詞に疑問(kugima)が付いた場合、主語へ？を付けるフラグである。false:まだ疑問(kugima)がついていない。true:すでに疑問(kugima)がついている
 			bool pluralWord = false;// 複数形かどうか
@@ -241,7 +236,7 @@ namespace Kana
 				// 名詞
 				if(tango.kubun=="n")
 				{
-					personnel = getPersonnel(tango.tangoNo); // personnel は要素の中から人称情報を取る
+					person = getPerson(tango.tangoNo); // person は要素の中から人称情報を取る
 					countable = getCountable(tango.tangoNo);// countable は可算かどうかの情報を取る
 					break;
 				}
@@ -272,7 +267,7 @@ namespace Kana
 						
 					// 名詞
 					case "n":
-						translateNoun(ref tango, personnel, countable, pluralWord);
+						translateNoun(ref tango, person, countable, pluralWord);
 						break;
 						
 					// 形容詞
@@ -285,7 +280,7 @@ namespace Kana
 						bool thirdSingle = false;
 						// isPluralWord always returns false, so any third-person subject is
 						// treated as singular.
-						if(personnel==3 && pluralWord==false)
+						if(person==3 && pluralWord==false)
 						{
 							thirdSingle = true;
 						}
@@ -293,7 +288,7 @@ namespace Kana
 						bool isJidousi = jidousiHantei(ref bunArray);
 						// gimonShiji is overwritten by every verb, so only the last verb's helper
 						// is inserted in the question.
-						translateVerb(ref tango, isJidousi, thirdSingle, personnel, ref gimonShiji);
+						translateVerb(ref tango, isJidousi, thirdSingle, person, ref gimonShiji);
 
 						if(tango.gimon == 1)
 						{
@@ -343,10 +338,9 @@ namespace Kana
 			}
 
 			// 文の末に「?」があれば、「.」はいらない
-			TangoKouzou tmpKouzou = new TangoKouzou();
 			// array2 must hold at least two elements, the "st" and the "en". The first read only
 			// enforces that; the value is replaced at once.
-			tmpKouzou = (TangoKouzou)array2[1];
+			TangoKouzou tmpKouzou = (TangoKouzou)array2[1];
 			tmpKouzou = (TangoKouzou)array2[0];
 
 			bool innyouBun = false;
@@ -415,7 +409,7 @@ namespace Kana
 			tmpTango.kanji = tmpTango.tango;
 		}
 	
-		private void translateNoun(ref TangoKouzou aTango, int personnel, bool countable, bool plural)
+		private void translateNoun(ref TangoKouzou aTango, int person, bool countable, bool plural)
 		{
 			// 翻訳不能なら終了する
 			if(aTango.tangoNo==0)
@@ -456,7 +450,6 @@ namespace Kana
 					{"its", "it"}};
 				
 					// 代名詞変換をする
-					string[,] cnv = haituCnv;
 					int retuInit = 0;
 					int hyouInit = 0;
 					if(tango1=="I")
@@ -492,7 +485,7 @@ namespace Kana
 					if(aTango.jyojitu==1)
 					{
 						hyouInit = 0;
-						tangoStr = cnv[retuInit, hyouInit];
+						tangoStr = haituCnv[retuInit, hyouInit];
 					}
 					// 主格（が・は）
 					else if(aTango.jyojitu==2 || aTango.jyojitu==3)
@@ -503,7 +496,7 @@ namespace Kana
 					else if(aTango.jyojitu==4)
 					{
 						hyouInit = 1;
-						tangoStr = "with " + cnv[retuInit, hyouInit];
+						tangoStr = "with " + haituCnv[retuInit, hyouInit];
 					}
 					// と
 					else if(aTango.jyojitu==6)
@@ -790,8 +783,8 @@ namespace Kana
 					}
 					else if(aTango.zokusei==2)
 					{
-						// The "_der"/"_mer"/"_ner"/"_ter" cases double the final consonant, e.g.
-						// "big" with "_ger"-style "_mer"… "slim" becomes "slimmer" and "slimmest".
+						// The "_der"/"_mer"/"_ner"/"_ter" cases double the final consonant, e.g. "_mer"
+						// makes "slim" "slimmer" and "slimmest".
 						tangoStr = tango1 + "der";
 					}
 					else if(aTango.zokusei==3)
@@ -880,7 +873,7 @@ namespace Kana
 		}
 
 
-		private void translateVerb(ref TangoKouzou aTango, bool isJidousi, bool thirdSingle, int personnel, ref string aHead)
+		private void translateVerb(ref TangoKouzou aTango, bool isJidousi, bool thirdSingle, int person, ref string aHead)
 		{
 			// 翻訳不能なら終了する
 			if(aTango.tangoNo==0)
@@ -1304,7 +1297,7 @@ namespace Kana
 								}
 								else
 								{
-									if(personnel==1)
+									if(person==1)
 									{
 										aHead="am";
 										tangoStr = "going to " + tango1;
@@ -1325,7 +1318,7 @@ namespace Kana
 								}
 								else
 								{
-									if(personnel==1)
+									if(person==1)
 									{
 										aHead="am";
 										tangoStr = "not going to " + tango1;
@@ -1349,7 +1342,7 @@ namespace Kana
 								}
 								else
 								{
-									if(personnel==1)
+									if(person==1)
 									{
 										aHead="was";
 										tangoStr = "going to have " + getPP(tango1,aTango.tangoNo);
@@ -1370,7 +1363,7 @@ namespace Kana
 								}
 								else
 								{
-									if(personnel==1)
+									if(person==1)
 									{
 										aHead="wasn't";
 										tangoStr = "going to have " + getPP(tango1,aTango.tangoNo);
@@ -1503,7 +1496,7 @@ namespace Kana
 								}
 								else
 								{
-									if(personnel==1)
+									if(person==1)
 									{
 										aHead = "am";
 										tangoStr = getPP(tango1,aTango.tangoNo);
@@ -1524,7 +1517,7 @@ namespace Kana
 								}
 								else
 								{
-									if(personnel==1)
+									if(person==1)
 									{
 										aHead = "am not";
 										tangoStr = getPP(tango1,aTango.tangoNo);
@@ -1548,7 +1541,7 @@ namespace Kana
 								}
 								else
 								{
-									if(personnel==1)
+									if(person==1)
 									{
 										aHead = "have";
 										tangoStr = "been " + getPP(tango1,aTango.tangoNo);
@@ -1569,7 +1562,7 @@ namespace Kana
 								}
 								else
 								{
-									if(personnel==1)
+									if(person==1)
 									{
 										aHead = "have not";
 										tangoStr = "been " + getPP(tango1,aTango.tangoNo);
@@ -1891,7 +1884,7 @@ namespace Kana
 									}
 									else
 									{
-										if(personnel==1)
+										if(person==1)
 										{
 											tangoStr = "am";
 										}
@@ -1909,7 +1902,7 @@ namespace Kana
 									}
 									else
 									{
-										if(personnel==1)
+										if(person==1)
 										{
 											tangoStr = "am not";
 										}
@@ -1930,7 +1923,7 @@ namespace Kana
 									}
 									else
 									{
-										if(personnel==1)
+										if(person==1)
 										{
 											tangoStr = "was";
 										}
@@ -1948,7 +1941,7 @@ namespace Kana
 									}
 									else
 									{
-										if(personnel==1)
+										if(person==1)
 										{
 											tangoStr = "wasn't";
 										}
@@ -2107,7 +2100,7 @@ namespace Kana
 		/// <summary>
 		/// 単語番号からpersonnelを取得する。
 		/// </summary>
-		private int getPersonnel(int tangoNo)
+		private int getPerson(int tangoNo)
 		{
 			// Word number 110 is the only first-person value, and 111–113 are second person. Every
 			// other number, including 0, counts as third person.
@@ -2286,11 +2279,9 @@ namespace Kana
 			{
 				while (st.Peek() != -1)
 				{
-					string line = "";
-					line = st.ReadLine();
+					string line = st.ReadLine();
 
-					string[] lis;
-					lis = line.Split("\t".ToCharArray());
+					string[] lis = line.Split("\t".ToCharArray());
 
 					// Each line must have at least seven tab-separated fields, or indexing lis throws.
 					// Lines past 5000 overflow wordTbl, and neither case is caught here.
