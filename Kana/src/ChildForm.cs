@@ -103,10 +103,10 @@ namespace Kana
             //ページ設定初期化
             m_pageSetting = new PageSettings();
             // Hundredths of an inch: 59 for the left, right and top margins, 78 for the bottom.
-            long nMargin = (int)(59);
-            long nBottomMargine = (int)(78);
+            int nMargin = 59;
+            int nBottomMargine = 78;
 
-            m_pageSetting.Margins = new Margins((int)nMargin, (int)nMargin, (int)nMargin, (int)nBottomMargine);
+            m_pageSetting.Margins = new Margins(nMargin, nMargin, nMargin, nBottomMargine);
 
             if( MainForm.isRightToLeftT == true)
             {
@@ -410,7 +410,6 @@ namespace Kana
                 while(sr.Peek() != -1 )
                 {
                     tango = new TangoKouzou();
-                    Line = "";            
                     Line = sr.ReadLine();
                     StringToTango(Line, ref tango);
                     tango_array.Add(tango);
@@ -456,7 +455,6 @@ namespace Kana
                 while(sr.Peek() != -1 )
                 {
                     tango = new TangoKouzou();
-                    Line = "";            
                     Line = sr.ReadLine();
                     StringToTango(Line, ref tango);
                     tango_array.Add(tango);
@@ -637,7 +635,7 @@ namespace Kana
             {
                 // A click snaps to the first stop after it (direction 0). A caret at 0 is left
                 // there.
-                Editor.SelectionStart = StrictCursorPosition2(0, iti);
+                Editor.SelectionStart = StrictCursorPosition(0, iti);
             }
             // Collapses any drag selection.
             Editor.SelectionLength = 0;
@@ -688,28 +686,28 @@ namespace Kana
 
             // Up and Down return before Handled is set, so the control moves the caret itself.
             // Editor_KeyUp then snaps it to a stop.
-            if(e.KeyCode.ToString() == "Up") return;
-            if(e.KeyCode.ToString() == "Down") return;            
+            if(e.KeyCode == Keys.Up) return;
+            if(e.KeyCode == Keys.Down) return;            
             
            e.Handled = true;
 
             int iti = Editor.SelectionStart;
 
-            if(e.KeyCode.ToString() == "Left")
+            if(e.KeyCode == Keys.Left)
             {
-                Editor.SelectionStart = StrictCursorPosition2(-1, iti);
+                Editor.SelectionStart = StrictCursorPosition(-1, iti);
             }
-            if(e.KeyCode.ToString() == "Right")
+            if(e.KeyCode == Keys.Right)
             {
-                Editor.SelectionStart = StrictCursorPosition2(1, iti);
+                Editor.SelectionStart = StrictCursorPosition(1, iti);
             }
-            if(e.KeyCode.ToString() == "Delete")
+            if(e.KeyCode == Keys.Delete)
             {
-                DeleteKey2(1);
+                DeleteKey(1);
             }
-            if(e.KeyCode.ToString() == "Back")
+            if(e.KeyCode == Keys.Back)
             {
-                DeleteKey2(-1);
+                DeleteKey(-1);
             }
             if(e.KeyCode == Keys.Return)
             {
@@ -734,13 +732,13 @@ namespace Kana
             Editor.SelectionFont = MainForm.targetFont;
             int iti = Editor.SelectionStart;
 
-            if(e.KeyCode.ToString() == "Up")
+            if(e.KeyCode == Keys.Up)
             {
-                Editor.SelectionStart = StrictCursorPosition2(-1, iti);
+                Editor.SelectionStart = StrictCursorPosition(-1, iti);
             }
-            if(e.KeyCode.ToString() == "Down")
+            if(e.KeyCode == Keys.Down)
             {
-                Editor.SelectionStart = StrictCursorPosition2(1, iti);
+                Editor.SelectionStart = StrictCursorPosition(1, iti);
             }
             Editor.SelectionLength = 0;
             e.Handled = true;
@@ -749,7 +747,7 @@ namespace Kana
         //===============================================
         // 変更後のキャレットの位置   最適配置なし
         //===============================================
-        private int StrictCursorPosition2(int direction, int OldPos)
+        private int StrictCursorPosition(int direction, int OldPos)
         {
             // Returns an offset the caret may stop at and updates GenzaiArrayIti to match; only
             // "st" and "sg" words are stops. A negative direction gives the start of the last stop
@@ -816,7 +814,7 @@ namespace Kana
            SetGenzaiArrayIti( pos );
            return pos;
         }
-        public void DeleteKey2(int direction)
+        public void DeleteKey(int direction)
         {
             if(direction == 1)
             {
@@ -920,7 +918,7 @@ namespace Kana
             if(MainForm.InputMode)
             {
                 // 日本語表示モードの場合
-                bool tanjun_style_invalid_a_j = false;
+                bool capitalizeNext = false;
                 // １文字ごとに表示していく
                 for(int i=0; i<=bunsyoArray.Count-1; i++)
                 {
@@ -955,32 +953,31 @@ namespace Kana
                     // This is checked before the "st" test so a pending capital never carries past
                     // a sentence end.
                     if(item.kubun == "en")      
-                        tanjun_style_invalid_a_j = false;
+                        capitalizeNext = false;
                     // An "st" with a nonzero tangoNo is written with its first letter upper-cased,
                     // and the next word that is neither empty nor a single space is capitalised
                     // too. An "st" with tangoNo 0 goes to the branches below.
                     if(item.kubun == "st" && item.tangoNo != 0) // ｻﾌﾞ文の文頭なら大文字にしない 1999/11/20
                     {                          
                         // 主文の文頭のとき                                    
-                        tanjun_style_invalid_a_j = true;  
-                        char ch= item.tango[0];
-                        string ch0 = ch.ToString().ToUpper() ;
+                        capitalizeNext = true;  
+                        string ch0 = item.tango[0].ToString().ToUpper() ;
                         string ch1 = item.tango.Substring(1, item.tango.Length-1) ;      
                         Editor.SelectedText = ch0 + ch1;                                  
-                    }else if(tanjun_style_invalid_a_j)
+                    }else if(capitalizeNext)
                     {                                  
                         // While a capital is pending, an empty or single-space word is not
                         // written.
-                        if(item.tango.ToString() != "" && item.tango.ToString() != " ") 
+                        if(item.tango != "" && item.tango != " ") 
                         {                          
-                            string ch0 = ((char)item.tango[0]).ToString().ToUpper() ;
+                            string ch0 = item.tango[0].ToString().ToUpper() ;
                             string ch1 = item.tango.Substring(1, item.tango.Length-1);
                             Editor.SelectedText = ch0 + ch1 ;
-                            tanjun_style_invalid_a_j = false;
+                            capitalizeNext = false;
                         }
                     }else
                     {
-                        Editor.SelectedText = item.tango.ToString();
+                        Editor.SelectedText = item.tango;
                     }
                 }
             }else
@@ -995,7 +992,7 @@ namespace Kana
                     if(item.kubun == "st"  || item.kubun == "sg")
                     {           
                         Editor.SelectionFont = new Font(selFont.FontFamily, selFont.Size, fStyle);                    
-                        Editor.SelectedText = item.kanji.ToString();
+                        Editor.SelectedText = item.kanji;
                     }
                 }
             }
@@ -1264,8 +1261,7 @@ namespace Kana
 
             // The row width limit is the measured width of nMaxColumn / 2 = 40 copies of one
             // half-width character in targetFont, using the window's Graphics.
-            SizeF ss = g.MeasureString(sMes, MainForm.targetFont);
-            fMax = ss.Width;
+            fMax = g.MeasureString(sMes, MainForm.targetFont).Width;
             sT = "";
             lines = new StringCollection();
 
@@ -1308,12 +1304,10 @@ namespace Kana
 
             nBottomMargin = (int)(m_pageSetting.Margins.Bottom * 25.4 / 100.0);
 
-            float kk = (MainForm.targetFont.Size);
-
             // Spreads nMaxLine rows over nMaxLine − 1 gaps in the height left after the margins
             // and one line height. 0.3527… is 25.4 / 72, millimetres per point. With margins 14
             // and 19 and size 16.2: (297 − 14 − 19 − 5.715) / 29 = 8.9, truncated to 8.
-            nDeltaY = (int)((297 - nTopMargin - nBottomMargin - 0.352777777777777750 * kk) / (nMaxLine - 1));
+            nDeltaY = (int)((297 - nTopMargin - nBottomMargin - 0.352777777777777750 * MainForm.targetFont.Size) / (nMaxLine - 1));
             nPrintingPage = 1;
         }
 
@@ -1325,15 +1319,15 @@ namespace Kana
             // Millimetres, so the margins and nDeltaY from BeginPrint apply as they are.
             e.Graphics.PageUnit = GraphicsUnit.Millimeter;
 
-            int nPrtLinrIdx = 0;
+            int nPrtLineIdx = 0;
             for (int nLineIdx = nMaxLine * (nPrintingPage - 1); nLineIdx < nEndIdx; nLineIdx++)
             {
                 e.Graphics.DrawString(
                     lines[nLineIdx],
                     MainForm.targetFont,
                     Brushes.Black,
-                    new Point(nLeftMargin, nTopMargin + nDeltaY * nPrtLinrIdx));
-                nPrtLinrIdx++;
+                    new Point(nLeftMargin, nTopMargin + nDeltaY * nPrtLineIdx));
+                nPrtLineIdx++;
             }
 
             // More pages follow only while rows remain beyond this page.
